@@ -1,0 +1,22 @@
+using UnityEngine;
+
+/// <summary>
+///   Sign to start a new game.
+/// </summary>
+public class NewGameSign : MainMenueSign
+{
+    public string CfgLevelName;
+
+    private bool loadingLevel;
+
+    private void Update()
+    {
+    }
+
+    protected override void OnMouseDown()
+    {
+        base.OnMouseDown();
+        // Plays the click sound through the base class, then loads the scene named Showcase 1.
+        Application.LoadLevel("Showcase 1");
+    }
+}

@@ -1,0 +1,10 @@
+using System;
+
+[Serializable]
+public enum EdgeDetectMode
+{
+	TriangleDepthNormals,
+	RobertsCrossDepthNormals,
+	SobelDepth,
+	SobelDepthThin
+}

@@ -1,0 +1,9 @@
+using System;
+
+[Serializable]
+public enum LensflareStyle34
+{
+	Ghosting,
+	Anamorphic,
+	Combined
+}

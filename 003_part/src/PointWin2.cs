@@ -1,0 +1,44 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class PointWin2 : MonoBehaviour
+{
+	public bool PlayerIn;
+	public Texture healthbar;
+	public GUISkin fontSkin;
+	public int Starkok;
+
+	public virtual void Start()
+	{
+	}
+
+	public virtual void Update()
+	{
+	}
+
+	public virtual void OnTriggerEnter( Collider col )
+	{
+		if( col.gameObject.tag == "Player" )
+		{
+			PlayerIn = true;
+			Application.LoadLevel("khreta");
+			// Saves "2Done" as 2, which is what Zorarz3 checks.
+			PlayerPrefs.SetInt("2Done", 2);
+		}
+	}
+
+	public virtual void OnTriggerExit( Collider col )
+	{
+		if( col.gameObject.tag == "Player" )
+		{
+			PlayerIn = false;
+		}
+	}
+
+	public virtual void OnGUI()
+	{
+		GUI.skin = fontSkin;
+		GUI.Box(new Rect(Screen.width / 2 - 50, 25, (float) 100, (float) 25), "  "+Starkok);
+	}
+}

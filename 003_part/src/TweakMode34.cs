@@ -1,0 +1,8 @@
+using System;
+
+[Serializable]
+public enum TweakMode34
+{
+	Basic,
+	Complex
+}

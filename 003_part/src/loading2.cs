@@ -1,0 +1,31 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class Loading2 : MonoBehaviour
+{
+	public bool Nam;
+	public AudioClip EnemeAudio;
+
+	public virtual void Start()
+	{
+		Nam = true;
+	}
+
+	public virtual void Update()
+	{
+		Funloading();
+	}
+
+	/// <summary>
+	/// Loads "Leve3".
+	/// </summary>
+	public virtual void Funloading()
+	{
+		if( Nam )
+		{
+			GetComponent<AudioSource>().PlayOneShot( EnemeAudio );
+			Application.LoadLevel("Leve3");
+		}
+	}
+}
