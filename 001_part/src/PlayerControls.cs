@@ -39,13 +39,13 @@ public class PlayerControls : MonoBehaviour
         {
             if (CFInput.GetAxis("Horizontal") < -0.9f)
             {
-                this.movement = _currentMovement.MovingRight;
-                Facade.Implementation.Facade.Instance.StartMoveRight();
+                this.movement = _currentMovement.MovingLeft;
+                Facade.Implementation.Facade.Instance.StartMoveLeft();
             }
             else if (CFInput.GetAxis("Horizontal") > 0.9f)
             {
-                this.movement = _currentMovement.MovingLeft;
-                Facade.Implementation.Facade.Instance.StartMoveLeft();
+                this.movement = _currentMovement.MovingRight;
+                Facade.Implementation.Facade.Instance.StartMoveRight();
             }
             else if (Mathf.Abs(CFInput.GetAxis("Horizontal")) < 0.05f)
             {

@@ -23,8 +23,8 @@ public class PointWin5 : MonoBehaviour
 		{
 			PlayerIn = true;
 			Application.LoadLevel("khreta");
-			// Writes "4Done" with 4.
-			PlayerPrefs.SetInt("4Done", 4);
+			// Saves "5Done" as 5, which is what Zorarz5 checks.
+			PlayerPrefs.SetInt("5Done", 5);
 		}
 	}
 

@@ -10,9 +10,8 @@ public class Star : MonoBehaviour
 
 	public virtual void Start()
 	{
-		// Needs an object named "PointWin" with a component found by the name "PointWin". The
-		// result is cast to PointWin1.
-		StarkokScript= (PointWin1) GameObject.Find("PointWin").GetComponent("PointWin");
+		// Needs an object named "PointWin" with the PointWin1 component that keeps the count.
+		StarkokScript= (PointWin1) GameObject.Find("PointWin").GetComponent("PointWin1");
 	}
 
 	public virtual void Update()

@@ -1,0 +1,6 @@
+namespace UnityAdapter.Args
+{
+    public class ApplicationCoreConfig
+    {
+    }
+}

@@ -1,0 +1,8 @@
+using System;
+
+namespace CharacterLogic.Interface.Args
+{
+    public class CharacterKilledEventArgs : EventArgs
+    {
+    }
+}

@@ -1,0 +1,8 @@
+namespace ItemLogic.Interface.EventArguments
+{
+    public enum FireingState
+    {
+        BeginFireing,
+        EndFireing
+    }
+}

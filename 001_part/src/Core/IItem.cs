@@ -1,0 +1,7 @@
+namespace Inventory.ItemTypes
+{
+    public interface IItem
+    {
+        string ItemName { get; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace ItemLogic.Interface.EventArguments
+{
+    public interface IWeaponUsageArgs
+    {
+        FireingState State { get; }
+    }
+}
