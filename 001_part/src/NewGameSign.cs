@@ -5,7 +5,7 @@ using UnityEngine;
 /// </summary>
 public class NewGameSign : MainMenueSign
 {
-    public string CfgLevelName;
+    public string CfgLevelName = "Showcase 1";
 
     private bool loadingLevel;
 
@@ -16,7 +16,7 @@ public class NewGameSign : MainMenueSign
     protected override void OnMouseDown()
     {
         base.OnMouseDown();
-        // Plays the click sound through the base class, then loads the scene named Showcase 1.
-        Application.LoadLevel("Showcase 1");
+        // Plays the click sound through the base class, then loads the configured scene.
+        Application.LoadLevel(CfgLevelName);
     }
 }
