@@ -8,7 +8,7 @@ public class Camer3D : MonoBehaviour
 	public Transform Player;
 	
 	private Transform myCamera;
-	private Vector3 cameraTransform;
+	private Vector3 cameraVelocity;
 
 	public virtual void Start()
 	{
@@ -18,15 +18,13 @@ public class Camer3D : MonoBehaviour
 	public virtual void Update()
 	{
 		// Each axis eases toward the player separately and z is left alone. The x and y of
-		// cameraTransform carry each axis's SmoothDamp velocity between frames, so they must not
+		// cameraVelocity carry each axis's SmoothDamp velocity between frames, so they must not
 		// be reset. Player must be assigned.
-		float num = Mathf.SmoothDamp(myCamera.position.x, Player.position.x, ref cameraTransform.x, CameraTime);
 		Vector3 position = myCamera.position;
-		position.x = num;
+		position.x = Mathf.SmoothDamp(myCamera.position.x, Player.position.x, ref cameraVelocity.x, CameraTime);
 		myCamera.position = position;
-		float num2 = Mathf.SmoothDamp(myCamera.position.y, Player.position.y, ref cameraTransform.y, CameraTime);
 		position = myCamera.position;
-		position.y = num2;
+		position.y = Mathf.SmoothDamp(myCamera.position.y, Player.position.y, ref cameraVelocity.y, CameraTime);
 		myCamera.position = position;
 	}
 }

@@ -45,6 +45,6 @@ public class PointWin1 : MonoBehaviour
 		GUI.skin = fontSkin;
 		// A 100-wide box centered horizontally: on an 800-pixel screen x = 400 - 50 = 350. The
 		// leading spaces pad the count.
-		GUI.Box(new Rect(Screen.width / 2 - 50, 25, (float) 100, (float) 25), "  "+Starkok);
+		GUI.Box(new Rect(Screen.width / 2 - 50, 25, 100, 25), "  "+Starkok);
 	}
 }

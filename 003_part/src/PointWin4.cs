@@ -40,6 +40,6 @@ public class PointWin4 : MonoBehaviour
 	{
 		GUI.skin = fontSkin;
 		// Same centered 100x25 counter box, 25 pixels from the top.
-		GUI.Box(new Rect(Screen.width / 2 - 50, 25, (float) 100, (float) 25), "  "+Starkok);
+		GUI.Box(new Rect(Screen.width / 2 - 50, 25, 100, 25), "  "+Starkok);
 	}
 }

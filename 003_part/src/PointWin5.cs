@@ -39,6 +39,6 @@ public class PointWin5 : MonoBehaviour
 	public virtual void OnGUI()
 	{
 		GUI.skin = fontSkin;
-		GUI.Box(new Rect(Screen.width / 2 - 50, 25, (float) 100, (float) 25), "  "+Starkok);
+		GUI.Box(new Rect(Screen.width / 2 - 50, 25, 100, 25), "  "+Starkok);
 	}
 }
