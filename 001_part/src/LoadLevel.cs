@@ -10,7 +10,7 @@ public class LoadLevel : MonoBehaviour
 		var objs = FindObjectsOfTypeAll(typeof (GameObject));
 		foreach (var obj in objs)
 		{
-			Destroy((GameObject)obj);
+			Destroy(obj);
 		}
 		Application.LoadLevel(cfgLevelName);
 	}

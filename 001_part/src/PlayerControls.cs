@@ -14,14 +14,14 @@ public class PlayerControls : MonoBehaviour
 {
     private const float SwitchingWeaponsDelay = 0.1f;
 
-    private enum _currentMovement
+    private enum Movement
     {
         MovingLeft,
         MovingRight,
         StandingStill
     }
 
-    private _currentMovement movement;
+    private Movement movement;
     private bool switchingWeapons;
 
     private ItemLogic.Interface.EventArguments.IWeaponUsageArgs _defaultWeaponUsageArgsBeginToFire = new ItemLogic.Interface.EventArguments.WeaponUsageArgs(ItemLogic.Interface.EventArguments.FireingState.BeginFireing);
@@ -39,17 +39,17 @@ public class PlayerControls : MonoBehaviour
         {
             if (CFInput.GetAxis("Horizontal") < -0.9f)
             {
-                this.movement = _currentMovement.MovingLeft;
+                this.movement = Movement.MovingLeft;
                 Facade.Implementation.Facade.Instance.StartMoveLeft();
             }
             else if (CFInput.GetAxis("Horizontal") > 0.9f)
             {
-                this.movement = _currentMovement.MovingRight;
+                this.movement = Movement.MovingRight;
                 Facade.Implementation.Facade.Instance.StartMoveRight();
             }
             else if (Mathf.Abs(CFInput.GetAxis("Horizontal")) < 0.05f)
             {
-                this.movement = _currentMovement.StandingStill;
+                this.movement = Movement.StandingStill;
                 Facade.Implementation.Facade.Instance.StopMoving();
             }
         }
@@ -59,17 +59,17 @@ public class PlayerControls : MonoBehaviour
             {
                 // Start a move only when the direction changes, so the facade is not told to start
                 // moving again on every fixed step while the axis is held.
-                if (this.movement == _currentMovement.StandingStill || this.movement == _currentMovement.MovingLeft)
+                if (this.movement == Movement.StandingStill || this.movement == Movement.MovingLeft)
                 {
-                    this.movement = _currentMovement.MovingRight;
+                    this.movement = Movement.MovingRight;
                     Facade.Implementation.Facade.Instance.StartMoveRight();
                 }
             }
             if (CFInput.GetAxis("Horizontal") < -0.9f)
             {
-                if (this.movement == _currentMovement.StandingStill || this.movement == _currentMovement.MovingRight)
+                if (this.movement == Movement.StandingStill || this.movement == Movement.MovingRight)
                 {
-                    this.movement = _currentMovement.MovingLeft;
+                    this.movement = Movement.MovingLeft;
                     Facade.Implementation.Facade.Instance.StartMoveLeft();
                 }
             }
@@ -77,7 +77,7 @@ public class PlayerControls : MonoBehaviour
             // transition.
             if (Mathf.Abs(CFInput.GetAxis("Horizontal")) < 0.05f)
             {
-                this.movement = _currentMovement.StandingStill;
+                this.movement = Movement.StandingStill;
                 Facade.Implementation.Facade.Instance.StopMoving();
             }
         }
@@ -85,7 +85,7 @@ public class PlayerControls : MonoBehaviour
 
     void Start()
     {
-        this.movement = _currentMovement.StandingStill;
+        this.movement = Movement.StandingStill;
     }
 
     /// <summary>

@@ -161,22 +161,22 @@ public class WeaponGUICard : MonoBehaviour
 
     private void UpdateAmmo()
     {
-        var weapoon = Facade.Implementation.Facade.Instance.GetItem(WeaponName) as IWeapon;
-        if (!weapoon.RequiresAmmo)
+        var weapon = Facade.Implementation.Facade.Instance.GetItem(WeaponName) as IWeapon;
+        if (!weapon.RequiresAmmo)
         {
             sprite.fillAmount = 1;
             return;
         }
         // The fill is ammo relative to the peak seen. With a peak of 30 and 12 left, the fill is
         // 0.4.
-        if (weapoon.Ammo > maxAmmo)
+        if (weapon.Ammo > maxAmmo)
         {
-            maxAmmo = weapoon.Ammo;
+            maxAmmo = weapon.Ammo;
         }
         // Zero ammo is handled apart so that 0/0 is never computed while maxAmmo is still 0.
-        if (weapoon.Ammo != 0)
+        if (weapon.Ammo != 0)
         {
-            sprite.fillAmount = (float) weapoon.Ammo/(float) maxAmmo;
+            sprite.fillAmount = (float) weapon.Ammo/maxAmmo;
         }
         else
         {
