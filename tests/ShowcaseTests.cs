@@ -6,7 +6,7 @@ using ItemLogic.Interface.EventArguments;
 using UnityEngine;
 using Xunit;
 
-public class Part1Tests : SceneTest
+public class ShowcaseTests : SceneTest
 {
     private Transform camera;
 

@@ -2,7 +2,7 @@ using System;
 using UnityEngine;
 using Xunit;
 
-public class Part3Tests : SceneTest
+public class MapTests : SceneTest
 {
     [Fact]
     public void CameraEasesTowardThePlayerInXAndY()
